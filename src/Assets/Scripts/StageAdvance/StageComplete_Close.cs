@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class StageCompleteClose : MonoBehaviour {
+    void HitRoutine(){
+		Application.LoadLevel("Title");
+    }
+}
