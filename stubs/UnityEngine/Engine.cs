@@ -192,8 +192,7 @@ namespace UnityEngine
 		{
 			if (obj.destroyed) return;
 			obj.destroyed = true;
-			Component c = obj as Component;
-			if (c != null) { c.go.components.Remove(c); return; }
+			if (obj is Component) { ((Component)obj).go.components.Remove((Component)obj); return; }
 			GameObject go = (GameObject)obj;
 			foreach (Transform child in go.transform) DestroyNow(child.gameObject);
 			foreach (Component comp in go.components) comp.destroyed = true;
@@ -233,7 +232,7 @@ namespace UnityEngine
 			for (Type t = from.GetType(); t != typeof(Object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if ((f.Attributes & FieldAttributes.NotSerialized) != 0) continue;
+					if (f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
 					object value = f.GetValue(from);
 					Object obj = value as Object;
 					if (!ReferenceEquals(obj, null) && map.ContainsKey(obj)) value = map[obj];

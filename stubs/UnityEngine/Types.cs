@@ -84,8 +84,8 @@ namespace UnityEngine
 
 	public static class Profiler
 	{
-		/// <summary>The managed heap this process uses, in bytes.</summary>
-		public static uint usedHeapSize { get { return (uint)GC.GetTotalMemory(false); } }
+		/// <summary>The memory this process uses, in bytes.</summary>
+		public static uint usedHeapSize { get { return (uint)Environment.WorkingSet; } }
 	}
 
 	public static class SystemInfo
