@@ -26,3 +26,36 @@ static class Fresh
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "horrortower-test-" + Guid.NewGuid() + ".txt");
 	}
 }
+
+/// <summary>A test that runs the example player as Main does, through its own commands.</summary>
+public abstract class PlayerTest
+{
+	protected string screen;
+
+	protected PlayerTest() { Fresh.Reset(); }
+
+	protected string Boot(string assets = null)
+	{
+		Player.Boot(assets ?? Path.Combine(AppContext.BaseDirectory, "assets"));
+		return screen = Player.Do("show");
+	}
+
+	protected string Do(params string[] commands)
+	{
+		foreach (string command in commands) screen = Player.Do(command);
+		return screen;
+	}
+
+	/// <summary>The screen print's line of the object of that name, or null.</summary>
+	protected string Line(string name)
+	{
+		foreach (string line in screen.Split('\n'))
+			if (line.StartsWith("  " + name + " ")) return line;
+		return null;
+	}
+
+	protected void SolveStageOneUpToTheDoor()
+	{
+		Do("tap bt_newgame", "wait 1", "tap bt_close", "tap line_2", "tap line_2", "tap line_2", "tap item1", "tap line_3", "slide line_4 120 0", "tap line_5");
+	}
+}
