@@ -227,25 +227,29 @@ namespace UnityEngine
 			return copy;
 		}
 
+		/// <summary>As Unity serializes them: a script's public fields (arrays copied), the engine components' state.</summary>
 		static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
 		{
 			for (Type t = from.GetType(); t != typeof(Object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
+					if (f.IsDefined(typeof(NonSerializedAttribute), false) || !f.IsPublic && t.Assembly != typeof(Object).Assembly) continue;
 					object value = f.GetValue(from);
-					Object obj = value as Object;
-					if (!ReferenceEquals(obj, null) && map.ContainsKey(obj)) value = map[obj];
-					Object[] array = value as Object[];
+					Array array = value as Array;
 					if (array != null)
 					{
-						Array remapped = Array.CreateInstance(array.GetType().GetElementType(), array.Length);
-						for (int i = 0; i < array.Length; i++)
-							remapped.SetValue(!ReferenceEquals(array[i], null) && map.ContainsKey(array[i]) ? map[array[i]] : array[i], i);
-						value = remapped;
+						array = (Array)array.Clone();
+						for (int i = 0; i < array.Length; i++) array.SetValue(Remap(array.GetValue(i), map), i);
+						value = array;
 					}
-					f.SetValue(to, value);
+					f.SetValue(to, Remap(value, map));
 				}
+		}
+
+		static object Remap(object value, Dictionary<Object, Object> map)
+		{
+			Object obj = value as Object;
+			return !ReferenceEquals(obj, null) && map.ContainsKey(obj) ? map[obj] : value;
 		}
 	}
 }
