@@ -62,7 +62,7 @@ public class G
 		"1. 蓋を上へスライドする。\\2. 取っ手を右へ引きずる。\\3. 端末を手前に傾けて時計を止める。\\4. 現れた出口をタップ。\\時計が鳴る前に（20秒）！",
 		"画面の中の物をタップすると脱出できる。");
 	public static string[] answerText2 = Texts(
-		"1. Tap the box three times to get the key.\\2. Select the key's slot and tap the lock.\\3. Slide the curtain sideways.\\4. Press the switch behind it: the lamp lights and the door opens.\\5. Tap the door to escape.",
+		"1. Tap the box three times to get the key.\\2. Select the key's slot and tap the lock.\\3. Slide the curtain sideways.\\4. Press the switch: the lamp lights and the door opens.\\5. Tap the door to escape.",
 		"1. Slide the lid up.\\2. Drag the handle to the right.\\3. Tilt your phone towards you to stop the clock.\\4. Tap the exit that appears.\\All before the clock rings (20 seconds)!",
 		"Tap the object on the screen to escape.");
 	public static string[] answerText3 = answerText2;
