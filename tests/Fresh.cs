@@ -40,10 +40,12 @@ public abstract class PlayerTest
 		return screen = Player.Do("show");
 	}
 
+	/// <summary>Runs the commands; gives all that they printed, and keeps the last screen in screen.</summary>
 	protected string Do(params string[] commands)
 	{
-		foreach (string command in commands) screen = Player.Do(command);
-		return screen;
+		string all = string.Empty;
+		foreach (string command in commands) all += screen = Player.Do(command);
+		return all;
 	}
 
 	/// <summary>The screen print's line of the object of that name, or null.</summary>
