@@ -35,41 +35,49 @@ public static class Player
 	{
 		string[] w = command.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		string error = null;
-		float x;
-		switch (w.Length > 0 ? w[0] : "show")
+		Vector2? at;
+		try
 		{
-			case "tap":
-				if (w.Length == 3 && float.TryParse(w[1], NumberStyles.Float, CultureInfo.InvariantCulture, out x)) Slide(new Vector2(x, Number(w[2])), 0, 0);
-				else if (w.Length == 2 && Centre(w[1]).HasValue) Slide(Centre(w[1]).Value, 0, 0);
-				else error = "nothing to tap: " + command;
-				break;
-			case "slide":
-				if (w.Length == 4 && Centre(w[1]).HasValue) Slide(Centre(w[1]).Value, Number(w[2]), Number(w[3]));
-				else error = "nothing to slide: " + command;
-				break;
-			case "tilt":
-				Input.acceleration = new Vector3(Number(w[1]), Number(w[2]), Number(w[3]));
-				break;
-			case "back":
-				Input.keys.Add(KeyCode.Escape);
-				Frames(1);
-				Input.keys.Remove(KeyCode.Escape);
-				break;
-			case "wait":
-				Frames((int)(Number(w[1]) * Application.targetFrameRate));
-				break;
-			case "yes":
-			case "no":
-			case "ok":
-				DialogManager.Dialog dialog = DialogManager.Instance.Current;
-				if (dialog == null || dialog.isSelect == (w[0] == "ok")) error = "no such dialog button: " + w[0];
-				else DialogManager.Instance.Press(w[0] != "no");
-				break;
-			case "show":
-				break;
-			default:
-				error = "unknown command: " + command;
-				break;
+			switch (w.Length > 0 ? w[0] : "show")
+			{
+				case "tap":
+					at = w.Length == 3 ? new Vector2(Number(w[1]), Number(w[2])) : Centre(w[1]);
+					if (at.HasValue) Slide(at.Value, 0, 0);
+					else error = "nothing to tap: " + command;
+					break;
+				case "slide":
+					at = Centre(w[1]);
+					if (at.HasValue && w.Length == 4) Slide(at.Value, Number(w[2]), Number(w[3]));
+					else error = "nothing to slide: " + command;
+					break;
+				case "tilt":
+					Input.acceleration = new Vector3(Number(w[1]), Number(w[2]), Number(w[3]));
+					break;
+				case "back":
+					Input.keys.Add(KeyCode.Escape);
+					Frames(1);
+					Input.keys.Remove(KeyCode.Escape);
+					break;
+				case "wait":
+					Frames((int)(Number(w[1]) * Application.targetFrameRate));
+					break;
+				case "yes":
+				case "no":
+				case "ok":
+					DialogManager.Dialog dialog = DialogManager.Instance.Current;
+					if (dialog == null || dialog.isSelect == (w[0] == "ok")) error = "no such dialog button: " + w[0];
+					else DialogManager.Instance.Press(w[0] != "no");
+					break;
+				case "show":
+					break;
+				default:
+					error = "unknown command: " + command;
+					break;
+			}
+		}
+		catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
+		{
+			error = "a number is wrong or missing: " + command;
 		}
 		if (error == null) Frames(FramesPerCommand);
 		return Screen(error);

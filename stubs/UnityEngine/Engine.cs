@@ -146,6 +146,8 @@ namespace UnityEngine
 
 		internal static Type FindType(string name)
 		{
+			Type engineType = typeof(Object).Assembly.GetType("UnityEngine." + name);
+			if (engineType != null) return engineType;
 			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
 				foreach (Type t in a.GetTypes())
 					if (t.Name == name && typeof(Component).IsAssignableFrom(t)) return t;
