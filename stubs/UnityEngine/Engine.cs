@@ -32,7 +32,7 @@ namespace UnityEngine
 		/// <summary>The GUI labels drawn in the last frame.</summary>
 		public static List<KeyValuePair<Rect, string>> Labels = new List<KeyValuePair<Rect, string>>();
 		public static string Level = string.Empty;
-		public static int Frame;
+		internal static int Frame;
 		public static bool Quit;
 
 		/// <summary>The active objects of the scene, in the order they came in.</summary>

@@ -41,7 +41,7 @@ namespace UnityEngine
 		}
 
 		public string error { get { Finish(); return failure; } }
-		public byte[] bytes { get { Finish(); return data; } }
+		byte[] bytes { get { Finish(); return data; } }
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }
 		public Texture2D texture { get { return Texture2D.FromImage(bytes); } }
 		public AudioClip GetAudioClip(bool threeD, bool stream) { Finish(); return new AudioClip(); }
@@ -135,7 +135,6 @@ namespace UnityEngine
 	{
 		public static int targetFrameRate = 30;
 		public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
-		public static string loadedLevelName { get { return Engine.Level; } }
 
 		/// <summary>The level is built at the end of the frame.</summary>
 		public static void LoadLevel(string name) { Engine.RequestLevel(name); }

@@ -38,14 +38,13 @@ namespace UnityEngine
 
 	public class Sprite : Object
 	{
-		public Texture2D texture;
-		public Rect rect;
+		internal Rect rect;
 		internal Vector2 pivot;
 		internal float pixelsPerUnit;
 
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f)
 		{
-			return new Sprite { texture = texture, rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit };
+			return new Sprite { rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit };
 		}
 
 		/// <summary>The size in local units.</summary>
