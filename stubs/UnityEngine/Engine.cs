@@ -54,7 +54,6 @@ namespace UnityEngine
 
 		internal static void Register(GameObject go)
 		{
-			go.isPrefab = buildingPrefab;
 			if (!buildingPrefab) objects.Add(go);
 		}
 

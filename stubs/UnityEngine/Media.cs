@@ -44,7 +44,7 @@ namespace UnityEngine
 		byte[] bytes { get { Finish(); return data; } }
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }
 		public Texture2D texture { get { return Texture2D.FromImage(bytes); } }
-		public AudioClip GetAudioClip(bool threeD, bool stream) { Finish(); return new AudioClip(); }
+		public AudioClip GetAudioClip(bool threeD, bool stream) { return new AudioClip(); }
 		public void Dispose() { }
 	}
 

@@ -48,7 +48,7 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		[NonSerialized] internal List<Component> components = new List<Component>();
-		[NonSerialized] internal bool isPrefab, kept, active = true;
+		[NonSerialized] internal bool kept, active = true;
 		public string tag = "Untagged";
 
 		public GameObject(string name)
@@ -87,7 +87,7 @@ namespace UnityEngine
 		{
 			Component c = Attach(type);
 			if (c is BoxCollider2D) ((BoxCollider2D)c).FitSprite();
-			if (!Engine.building && !isPrefab && activeInHierarchy && c is MonoBehaviour) Engine.Awake((MonoBehaviour)c);
+			if (!Engine.building && !Engine.buildingPrefab && activeInHierarchy && c is MonoBehaviour) Engine.Awake((MonoBehaviour)c);
 			return c;
 		}
 
