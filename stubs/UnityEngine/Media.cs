@@ -94,7 +94,7 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		/// <summary>The file that keeps the values between runs; a test points it at its own file.</summary>
-		public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "HorrorTower", "PlayerPrefs.txt");
+		public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "HorrorTower", "PlayerPrefs.txt");
 		static Dictionary<string, int> values;
 
 		static Dictionary<string, int> Values
