@@ -95,6 +95,33 @@ public class StageTests : PlayerTest
 	}
 
 	[Fact]
+	public void RowsThatStopEarlyOrLeaveTheKindEmptyAndAHeaderWithoutAStoryColumnStillPlay()
+	{
+		Boot();
+		G.wwwText = new[] { "Short rows", "0,0,0,0,0,1",
+			"501,2,3,2,2,1,1,0,0,1",
+			"505,4,3,2,2,1,1,0,0,0,1",
+			"507,6,3,2,2,1,1,0,0,0,2,,,,,0",
+			"509,8,3,2,2,1,1,0,0,0,3,,,,,,6,510",
+			"511,8,6,2,1,0,0,0,0,0,0,,,,,,",
+			"514,2,6,2,2,,,0,0,0,0,,,,,,",
+			"520,4,6,2,2,1,1,0,1,0,100,,,,,," };
+		Application.LoadLevel("GamePlay");
+		Do("wait 1");
+		Assert.Null(Line("bg_story"));
+		Assert.Contains("at 48,336", Line("line_7"));
+		Assert.DoesNotContain("Exception", Do("tap line_2", "tap line_3", "tap line_4", "tap line_5"));
+		Assert.Contains("itembox1", Line("item1"));
+		Assert.Contains("itembox2", Line("item2"));
+		Assert.Contains("itembox3", Line("item3"));
+		Assert.Contains("itembox0", Line("item4"));
+		Assert.Null(Line("line_4"));
+		Assert.Contains("common510.png", Line("line_6"));
+		Do("tap line_8");
+		Assert.NotNull(Line("ResultPage(Clone)"));
+	}
+
+	[Fact]
 	public void ClearingAStageShowsTheResultPageAndSavesProgress()
 	{
 		Boot();

@@ -105,7 +105,7 @@ public class GamePlay : MonoBehaviour
 			
 			if ( G.isContinue == false ) {
 				if ( s.Length >= 6 ) {
-					if ( Regex.IsMatch(s[6], @"\d") ) {
+					if ( s.Length > 6 && Regex.IsMatch(s[6], @"\d") ) {
 						isStoryBG = true;
 						
 						this.explain.GetComponent<Transform>().FindChild("bg_story").gameObject.GetComponent<SpriteRenderer>().sprite

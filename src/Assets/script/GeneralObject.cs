@@ -361,7 +361,7 @@ public class GeneralObject: MonoBehaviour {
 		}
 
 		//--------重力判定-------
-		if(s.Length > 6) {
+		if(s.Length > 6 && s[5] != string.Empty) {
 			int signal = int.Parse (s[5]);
 			if(signal > 1000){ signal -= 1000;  
 			if(signal > 1000){ signal -= 1000;  } 		//１０００番台の値が重力関数のフラグ値
@@ -624,7 +624,7 @@ public class GeneralObject: MonoBehaviour {
 
 		int keyID = G.animeDB[myname];
 
-        if(int.Parse(state[10]) != (int)ChangeStateRoutineType.retry){
+        if(state.Length <= 10 || int.Parse(state[10]) != (int)ChangeStateRoutineType.retry){
         	SoundConfig();
         }
 
@@ -680,20 +680,21 @@ public class GeneralObject: MonoBehaviour {
 		
 		//--------同じオブジェクトのステート進めます--------
 		
-		string[] x = new string[6];													//２つの配列使って変更させていいの
+		string[] x = {"", "", "", "", "", ""};													//２つの配列使って変更させていいの
 		for(int i=0;i<5;i++){
-			if(state.Length<11+i)break;					//すくなくても良いし、番号が固定ではない
+			if(state.Length<12+i)break;					//すくなくても良いし、番号が固定ではない
 			x[i]=state[11+i];
 		}
 		SetStateMini(x, myname);
 		
 		//--------もし親子の関係があったら子供の番号も指定しているからチェック--------
 
-		if(state[16] == string.Empty) return;
+		if(state.Length<17 || state[16] == string.Empty) return;
 		GameObject mango = GameObject.Find ("line_"+int.Parse(state[16]) );
 		if(mango){
-			string[] state2 = new string[6];
+			string[] state2 = {"", "", "", "", "", ""};
 			for(int i=0;i<5;i++){
+				if(state.Length<18+i)break;
 				state2[i]=state[17+i];	//オブジェクトの名前16と回転された座標をもらっている
 			}
 			GeneralObject cs2 = mango.GetComponent <GeneralObject>(); 
