@@ -83,9 +83,10 @@ namespace UnityEngine
 			routines.RemoveAll(c => c.done);
 			Labels.Clear();
 			foreach (MonoBehaviour mb in Behaviours()) Call(mb, "OnGUI");
+			if (pendingLevel != null) { string level = pendingLevel; pendingLevel = null; LoadScene(level); }
+			// after the load, so that what a scene's Awake destroys is gone before its first frame
 			foreach (KeyValuePair<Object, float> d in doomed.ToArray())
 				if (d.Value <= Time.time) { doomed.Remove(d); DestroyNow(d.Key); }
-			if (pendingLevel != null) { string level = pendingLevel; pendingLevel = null; LoadScene(level); }
 		}
 
 		static List<MonoBehaviour> Behaviours()

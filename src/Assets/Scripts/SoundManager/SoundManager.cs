@@ -44,6 +44,7 @@ public class SoundManager : MonoBehaviour
 		GameObject[] objs = GameObject.FindGameObjectsWithTag ("SoundManager");
 		if (objs.Length > 1) {
 			Destroy (this.gameObject);
+			return;
 		} else {
 			DontDestroyOnLoad (this.gameObject);
 		}
@@ -107,6 +108,7 @@ public class SoundManager : MonoBehaviour
             // is cached ?
             if (ServerManager.ins.IsAlready("BGM", texts[i]))
             {
+                BGM[i] = ServerManager.ins.GetBGM(texts[i]);
                 continue;
             }
 
