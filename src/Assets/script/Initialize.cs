@@ -88,7 +88,7 @@ public class Initialize : MonoBehaviour {
 			Destroy(clone);
 		}
 
-		yield return StartCoroutine(TestServer.ins.Login());
+		if(TestServer.ins != null) yield return StartCoroutine(TestServer.ins.Login());
 		
 		//----初期化完了だよ（主取り切るのに１フレームかかるということ。。。）----
 		
