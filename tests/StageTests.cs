@@ -154,7 +154,7 @@ public class StageTests : PlayerTest
 		Do("tap bt_loadgame", "tap 1", "wait 1", "wait 17");
 		Assert.Null(Line("ContinuePage(Clone)"));
 		Do("wait 2");
-		Assert.Matches("ContinuePage\\(Clone\\) continue_[012]", screen);
+		Assert.Matches("ContinuePage\\(Clone\\) continue_[0-3]", screen);
 		Assert.Contains("> sound: End1Girl.mp3", screen);
 		Do("tap bt_share");
 		Assert.Contains("> share: [ Horror Tower ] GameOver… Stage 2", screen);

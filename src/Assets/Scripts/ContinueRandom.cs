@@ -7,7 +7,7 @@ public class ContinueRandom : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		int n= UnityEngine.Random.Range(0,3);
+		int n= UnityEngine.Random.Range(0,4);
 		SoundManager.Instance.StopSE();
 		
 		int[] s = { 34, 38, 22, 36 };
