@@ -198,6 +198,7 @@ public class GamePlay : MonoBehaviour
 						});
 						PlayerPrefs.SetInt("ad_tmp_stage", -1);
 						Application.LoadLevel("Title");
+						yield break;
 					}
 				}
 
