@@ -690,14 +690,14 @@ public class GeneralObject: MonoBehaviour {
 		//--------もし親子の関係があったら子供の番号も指定しているからチェック--------
 
 		if(state.Length<17 || state[16] == string.Empty) return;
-		GameObject mango = GameObject.Find ("line_"+int.Parse(state[16]) );
-		if(mango){
+		GameObject child = GameObject.Find ("line_"+int.Parse(state[16]) );
+		if(child){
 			string[] state2 = {"", "", "", "", "", ""};
 			for(int i=0;i<5;i++){
 				if(state.Length<18+i)break;
 				state2[i]=state[17+i];	//オブジェクトの名前16と回転された座標をもらっている
 			}
-			GeneralObject cs2 = mango.GetComponent <GeneralObject>(); 
+			GeneralObject cs2 = child.GetComponent <GeneralObject>(); 
 			cs2.SetStateMini(state2, int.Parse(state[16]));
 		}
 		SetStateMini(x, myname);
@@ -709,13 +709,13 @@ public class GeneralObject: MonoBehaviour {
 		int c = int.Parse( state[22] );
 		for(int i=23;i<23+c*6;i+=6){
 			if(state[i] == string.Empty)break;
-			GameObject mimi = GameObject.Find ("line_"+int.Parse(state[i]) );
-			if(mimi){
+			GameObject linked = GameObject.Find ("line_"+int.Parse(state[i]) );
+			if(linked){
 				string[] state2 = new string[6];
 				for(int i4=0;i4<5;i4++){
 					state2[i4]=state[i+1+i4];	
 				}
-				GeneralObject cs3 = mimi.GetComponent <GeneralObject>(); 
+				GeneralObject cs3 = linked.GetComponent <GeneralObject>(); 
 				
 				cs3.SetStateMini(state2, int.Parse(state[i]));		//オブジェクト更新
 			}
