@@ -8,12 +8,12 @@ public class GamePlay : MonoBehaviour
 	public GameObject prefab, bg_black, background, bg_clear, explain, bg_continue, AdSelectPage;
 	public Sprite[] ItemBoxTex = new Sprite[31];
 	public Sprite blankItemBox;
-	public GameObject[] ItemBox = new GameObject[5];
+	public GameObject[] ItemBox = new GameObject[G.MAXITEMBOX];
 	public GUISkin skin, resultSkin, endingSkin;
 
 	int pastStage;
-	SpriteRenderer[] srItemBox = new SpriteRenderer[5];
-	int[] pastItemBox = new int[5];
+	SpriteRenderer[] srItemBox = new SpriteRenderer[G.MAXITEMBOX];
+	int[] pastItemBox = new int[G.MAXITEMBOX];
 
 	string hintText = string.Empty;
 	string answerText = string.Empty;
@@ -94,7 +94,7 @@ public class GamePlay : MonoBehaviour
 		{
 			string[] s=G.wwwText[1].Split(',');
 			
-			for(int i=0;i<5;i++){
+			for(int i=0;i<G.MAXITEMBOX;i++){
 				G.itembox[i]=int.Parse(s[i]);
 			}
 			

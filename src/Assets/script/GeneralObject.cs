@@ -152,10 +152,10 @@ public class GeneralObject: MonoBehaviour {
 		
 		if(state.Length>10 && int.Parse(state[10]) > 0 && int.Parse(state[10]) < 100){
 			int j;
-			for(j=0;j<5;j++){
+			for(j=0;j<G.MAXITEMBOX;j++){
 				if(G.itembox[j]==0)break;
 			}
-			if(j==5)return false;
+			if(j==G.MAXITEMBOX)return false;
 		}
 		
 		return true;			//引っかからなかったらセーフ
@@ -669,7 +669,7 @@ public class GeneralObject: MonoBehaviour {
             }else if(int.Parse(state[10]) != 0){												//もしステートの完了フラグが０じゃなかったらアイテムの獲得だな
 				
 				SoundManager.Instance.PlaySE(SoundNumber.Cat);
-				for(int i=0;i<5;i++){														//５つあるアイテムボックスの空いてる順からアイテムを取得する
+				for(int i=0;i<G.MAXITEMBOX;i++){														//５つあるアイテムボックスの空いてる順からアイテムを取得する
 					if(G.itembox[i] == 0){
 						G.itembox[i] = int.Parse(state[10]);												//アイテムのIDを取得プレイヤーのアピールしてあげる
 						break;			

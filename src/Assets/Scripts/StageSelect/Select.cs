@@ -123,7 +123,7 @@ public class Select : MonoBehaviour
 
         for (int i = (page - 1) * 20; i < (page) * 20; i++)
         {
-            if (i == 48)
+            if (i == G.MAXSTAGE)
             {
                 break;
             }
