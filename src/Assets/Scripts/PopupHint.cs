@@ -31,7 +31,7 @@ public class PopupHint : MonoBehaviour {
 				yield return null;
 			}
 			int current = TestServer.ins.Chip;
-			Debug.Log ("currenct and old : " + current + "," + old + "");
+			Debug.Log ("currenct and old : " + current + "," + old);
 			if (current == old) {
 				DialogManager.Instance.ShowSubmitDialog ("There is no hintticket which can be added. \n追加できるヒントチケットはありません", (bool isRes) =>
 				                                         {

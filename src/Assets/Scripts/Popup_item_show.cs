@@ -5,7 +5,7 @@ public class PopupItemShow : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite>("common" + popItem [G.itemSelect] + "");
+		GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite>("common" + popItem [G.itemSelect]);
 		G.itemSelect = 0;
 	}
 }

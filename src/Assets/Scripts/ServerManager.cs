@@ -95,7 +95,7 @@ public class ServerManager : MonoBehaviour {
 	/// <param name="option">ロード時のオプション</param>
 	public IEnumerator Load(string type, string file, string option = "")
 	{
-        string url = base_url + "" + type + "/" + Uri.EscapeDataString(file);
+        string url = base_url + type + "/" + Uri.EscapeDataString(file);
 		if (type=="Img"){
 			string[] ggc = GetGeneralCommon(file).Split(':');
 			if (ggc[0] == "") {
@@ -152,7 +152,7 @@ public class ServerManager : MonoBehaviour {
 			}
 		}
 
-        Debug.Log("初めてダウンロードしました！" + type + "" + file);
+        Debug.Log("初めてダウンロードしました！" + type + file);
     }
 
 	public bool IsAlready(string type, string file)

@@ -113,7 +113,7 @@ public class Loading : MonoBehaviour
         string filepath = string.Empty;
         if (G.isAndroid)
         {
-            filepath = string.Empty + Application.streamingAssetsPath + "/stage" + G.stage + ".csv";
+            filepath = Application.streamingAssetsPath + "/stage" + G.stage + ".csv";
         }
         else
         {
