@@ -100,9 +100,3 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 }
-
-namespace UnityEngine.UI
-{
-	/// <summary>ResultShare names this namespace and uses nothing in it.</summary>
-	public static class Nothing { }
-}
